@@ -1,6 +1,4 @@
 using UnityEngine.SceneManagement;
-using UnityEngine.Audio;
-using UnityEngine.EventSystems;
 using UnityEngine;
 
 
