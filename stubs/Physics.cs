@@ -184,10 +184,14 @@ namespace UnityEngine
                     Host.Send(b.gameObject, "OnCollisionEnter2D", new Collision2D { collider = a });
                 }
             }
+            // As with Unity's default callbacks on disable, a collider that is disabled, deactivated
+            // or destroyed inside a trigger also ends the contact with an exit.
             foreach (var p in pairs)
             {
                 (Collider2D a, Collider2D b) = p.Key;
-                if (p.Value && !now.ContainsKey(p.Key) && a.Live && b.Live) Both(a, b, "OnTriggerExit2D");
+                if (!p.Value || now.ContainsKey(p.Key)) continue;
+                if (!a.destroyed && a.gameObject.activeInHierarchy) Host.Send(a.gameObject, "OnTriggerExit2D", b);
+                if (!b.destroyed && b.gameObject.activeInHierarchy) Host.Send(b.gameObject, "OnTriggerExit2D", a);
             }
             pairs = now;
         }

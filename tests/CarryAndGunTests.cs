@@ -6,7 +6,6 @@ using static Level;
 public class CarryAndGunTests
 {
     static int Shots => Host.FindAll<laserTir>().Count;
-    static bool Spawned(string name) => Host.FindAll<Transform>().Any(t => t.name == name + "(Clone)");
 
     [Fact]
     public void ThePlayerCarriesABoxThatFollowsHimOnX()
@@ -98,7 +97,7 @@ public class CarryAndGunTests
         p.Fire();
         Host.Seconds(0.5f);
         Assert.Equal(0, Shots);
-        Assert.True(Spawned("hit"));
+        Assert.Equal(1, Parts.Clones("hit"));
 
         Host.Press(KeyCode.Q);
         Host.Frames(1);

@@ -26,6 +26,17 @@ static class Parts
         return g;
     }
 
+    /// <summary>Sets every unset public GameObject field of a script to a new object of the field's name.</summary>
+    public static T Wired<T>(this T c) where T : Component
+    {
+        foreach (var f in typeof(T).GetFields())
+            if (f.FieldType == typeof(GameObject) && f.GetValue(c) == null) f.SetValue(c, Level.Go(f.Name));
+        return c;
+    }
+
+    /// <summary>How many copies of a prefab of this name are in the scene.</summary>
+    public static int Clones(string name) => Host.FindAll<Transform>().FindAll(t => t.name == name + "(Clone)").Count;
+
     public static bool Playing(this GameObject g) => g.GetComponent<AudioSource>().isPlaying;
 
     public static void MoveTo(this GameObject g, float x, float y = 0)
