@@ -9,7 +9,7 @@ using System.IO;
 namespace UnityEngine
 {
     public enum KeyCode { Space = 32, E = 101, M = 109, P = 112, Q = 113 }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended }
 
     public struct Touch
     {
@@ -96,7 +96,7 @@ namespace UnityEngine
         public static int targetFrameRate = -1;
     }
 
-    public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
+    public enum FullScreenMovieControlMode { Hidden }
 
     /// <summary>No video device: playing a movie logs the file it would play.</summary>
     public static class Handheld

@@ -21,7 +21,6 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => !Dead(o);
         public override bool Equals(object o) => ReferenceEquals(this, o);
         public override int GetHashCode() => id;
-        public override string ToString() => name;
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
@@ -32,12 +31,6 @@ namespace UnityEngine
             copy.transform.rotation = rotation;
             copy.RemapFields(map);
             return (T)map[original];
-        }
-
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            Transform t = (original as GameObject ?? (original as Component).gameObject).transform;
-            return Instantiate(original, t.position, t.rotation);
         }
 
         public static void Destroy(Object obj) => Host.destroyQueue.Add(obj);
@@ -54,7 +47,6 @@ namespace UnityEngine
             foreach (GameObject g in Host.objects.ToArray())
             {
                 if (!g.activeInHierarchy) continue;
-                if (g is T t) return t;
                 T c = g.GetComponent<T>();
                 if (c != null) return c;
             }
@@ -69,7 +61,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
