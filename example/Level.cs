@@ -25,9 +25,9 @@ public static class Level
         return g;
     }
 
-    public static GameObject Body(this GameObject g, float w = 1, float h = 1, bool trigger = false)
+    public static GameObject Body(this GameObject g, float w = 1, float h = 1, bool trigger = false, float gravity = 1)
     {
-        g.AddComponent<Rigidbody2D>();
+        g.AddComponent<Rigidbody2D>().gravityScale = gravity;
         return g.Trigger(w, h, !trigger);
     }
 
@@ -41,7 +41,7 @@ public static class Level
     public static GameObject Prefab<T>(string name, string tag = "Untagged") where T : Component, new()
     {
         GameObject g = Go(name, tag: tag);
-        g.Body(0.2f, 0.2f, true).AddComponent<T>();
+        g.Body(0.2f, 0.2f, true, 0).AddComponent<T>();
         return Host.MakePrefab(g);
     }
 
@@ -52,7 +52,7 @@ public static class Level
         ground.layer = Ground;
         Go("wall", wallX, 0).Trigger(1, 10, true).layer = Wall;
 
-        GameObject g = Go("player", x, 0, "Player").Body(0.8f, 2);
+        GameObject g = Go("player", x, 0, "Player").Body(0.8f, 2, gravity: 5);
         g.Add<Animator>();
         Player p = g.Add<Player>();
         p.jumpSpeedP = 20;

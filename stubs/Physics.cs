@@ -1,6 +1,7 @@
-// Stand-in for Unity's 2D physics: bodies move by their velocity each step (no gravity or
-// collision response), colliders are axis-aligned boxes or circles, and overlaps send the trigger
-// and collision messages. LayerMask reads the layer names from ProjectSettings/TagManager.asset.
+// Stand-in for Unity's 2D physics: each step gravity acts on the bodies and they move by their
+// velocity, then solid colliders of bodies are pushed out of solid colliders that have no body
+// (no body-to-body response, friction, bounce or rotation). Colliders are axis-aligned boxes or
+// circles, and overlaps send the trigger and collision messages. LayerMask reads the layer names from ProjectSettings/TagManager.asset.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,10 +20,23 @@ namespace UnityEngine
 
         internal void Move(float dt)
         {
+            velocity.y -= 9.81f * gravityScale * dt;
+            if ((constraints & RigidbodyConstraints2D.FreezePositionX) != 0) velocity.x = 0;
+            if ((constraints & RigidbodyConstraints2D.FreezePositionY) != 0) velocity.y = 0;
+            transform.position += (Vector3)velocity * dt;
+        }
+
+        /// <summary>Pushes the body out of a solid along the axis of least overlap, and stops it moving into it.</summary>
+        internal void PushOut(Collider2D mine, Collider2D solid)
+        {
+            Vector2 d = new Vector2(mine.Center.x - solid.Center.x, mine.Center.y - solid.Center.y), e = mine.Extent + solid.Extent;
+            float ox = e.x - Math.Abs(d.x), oy = e.y - Math.Abs(d.y), sx = d.x < 0 ? -1 : 1, sy = d.y < 0 ? -1 : 1;
             Vector3 p = transform.position;
-            if ((constraints & RigidbodyConstraints2D.FreezePositionX) == 0) p.x += velocity.x * dt;
-            if ((constraints & RigidbodyConstraints2D.FreezePositionY) == 0) p.y += velocity.y * dt;
+            if (ox < oy) p.x = solid.Center.x + sx * e.x - (mine.Center.x - p.x);
+            else p.y = solid.Center.y + sy * e.y - (mine.Center.y - p.y);
             transform.position = p;
+            if (ox < oy && velocity.x * sx < 0) velocity.x = 0;
+            if (ox >= oy && velocity.y * sy < 0) velocity.y = 0;
         }
     }
 
@@ -34,6 +48,7 @@ namespace UnityEngine
         internal Vector2 Center => (Vector2)transform.position + new Vector2(offset.x * transform.lossyScale.x, offset.y * transform.lossyScale.y);
         internal virtual Vector2 HalfSize => Vector2.zero;
         internal virtual float Radius => -1;
+        internal Vector2 Extent => Radius >= 0 ? new Vector2(Radius, Radius) : HalfSize;
         internal bool Live => !destroyed && enabled && gameObject.activeInHierarchy;
 
         internal Rigidbody2D attachedRigidbody
@@ -154,7 +169,7 @@ namespace UnityEngine
             return null;
         }
 
-        /// <summary>One physics step: bodies move, then overlaps send their messages.</summary>
+        /// <summary>One physics step: bodies move and are pushed out of solids, then overlaps send their messages.</summary>
         internal static void Step()
         {
             foreach (GameObject g in Host.objects.ToArray())
@@ -163,6 +178,10 @@ namespace UnityEngine
                 if (rb != null && g.activeInHierarchy) rb.Move(Time.fixedDeltaTime);
             }
             List<Collider2D> all = Colliders();
+            foreach (Collider2D a in all)
+                foreach (Collider2D b in all)
+                    if (!a.isTrigger && !b.isTrigger && a.attachedRigidbody != null && b.attachedRigidbody == null && a.Overlaps(b))
+                        a.attachedRigidbody.PushOut(a, b);
             var now = new Dictionary<(Collider2D, Collider2D), bool>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)

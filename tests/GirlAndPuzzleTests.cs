@@ -26,7 +26,7 @@ public class GirlAndPuzzleTests
         b.EsmAnim = "open";
         b.tedadTopa = needed;
         b.girl = Go("Girl", 3, 0, "Girl");
-        b.girl.Add<Rigidbody2D>();
+        b.girl.Add<Rigidbody2D>().gravityScale = 0;
         b.posGirl = Go("girlBack", -5, 0).transform;
         b.particle = Host.MakePrefab(Go("poof"));
         b.coll = Go("girlWall");

@@ -41,9 +41,15 @@ public class PlayerTests
 
         p.jumpBtn();
         Host.Frames(10);
-        Assert.Equal(20, V(p).y);
+        Assert.InRange(V(p).y, 1, 19);
         Assert.True(Anim(p).GetBool("Jump"));
         Assert.False(zone.JumpBtn.activeSelf);
+        Host.Seconds(1);
+        Assert.Equal((0f, 0f), (p.transform.position.y, V(p).y));
+        Assert.False(Anim(p).GetBool("Jump"));
+        p.rastDown();
+        Host.Frames(2);
+        Assert.Equal(19, V(p).x);
 
         Assert.True(feet.Alf && !feet.wood);
         steps.ST1();
@@ -97,7 +103,7 @@ public class PlayerTests
         p.rastDown();
         Host.Frames(2);
         Assert.Equal(0, V(p).x);
-        Assert.Equal(5, p.transform.position.y);
+        Assert.True(p.transform.position.y > 4);
     }
 
     [Fact]

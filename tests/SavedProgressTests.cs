@@ -42,9 +42,10 @@ public class SavedProgressTests
         walker.MoveTo(10);
         Assert.True(yakh.trak.Playing());
         Host.Seconds(0.45f);
-        Assert.Equal(0, yakh.Yakhs.GetComponent<Rigidbody2D>().gravityScale);
+        Assert.Equal(5, yakh.Yakhs.transform.position.y);
         Host.Seconds(0.1f);
         Assert.Equal(9, yakh.Yakhs.GetComponent<Rigidbody2D>().gravityScale);
+        Assert.InRange(yakh.Yakhs.transform.position.y, 4, 4.99f);
         walker.MoveTo(20);
         Assert.True(zombies.Monsters.activeSelf);
         walker.MoveTo(40);

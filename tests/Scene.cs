@@ -17,8 +17,8 @@ static class Scene
 
 static class Parts
 {
-    /// <summary>A body that sends trigger messages: tagged, named after its tag unless named.</summary>
-    public static GameObject Mover(string tag, float x, float y = 0, string name = null) => Level.Body(Level.Go(name ?? tag, x, y, tag));
+    /// <summary>A floating body that sends trigger messages: tagged, named after its tag unless named.</summary>
+    public static GameObject Mover(string tag, float x, float y = 0, string name = null) => Level.Body(Level.Go(name ?? tag, x, y, tag), gravity: 0);
 
     public static GameObject Off(this GameObject g)
     {
