@@ -121,4 +121,26 @@ public class PlayerTests
         feet.gameObject.MoveTo(30);
         Assert.True(feet.Barf);
     }
+
+    [Fact]
+    public void TheFirstTouchDragsTheBodyOnYAndTiltsSar()
+    {
+        Scene.Fresh();
+        Go("cam", 0, 0, "MainCamera").Add<Camera>();
+        GameObject body = Parts.Mover("Untagged", 3, 1, "kir");
+        KirMoveTouch kir = body.Add<KirMoveTouch>();
+        kir.sar = Go("sar", parent: body);
+        Host.Frames(1);
+        Host.touches.Add(new Touch { position = new Vector2(960, 540), phase = TouchPhase.Began });
+        Host.Frames(1);
+        Host.touches[0] = new Touch { position = new Vector2(960, 648), phase = TouchPhase.Moved };
+        Host.Frames(2);
+        Assert.Equal(3, body.transform.position.x);
+        Assert.Equal(2, body.transform.position.y, 3);
+        Assert.Equal(1, kir.sar.transform.eulerAngles.z, 3);
+        body.GetComponent<Rigidbody2D>().velocity = new Vector2(1, 1);
+        Host.touches[0] = new Touch { phase = TouchPhase.Ended };
+        Host.Frames(1);
+        Assert.Equal((0f, Vector2.zero), (kir.sar.transform.eulerAngles.z, body.GetComponent<Rigidbody2D>().velocity));
+    }
 }
