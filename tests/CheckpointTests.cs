@@ -14,13 +14,13 @@ public class CheckpointTests
         Player p = Object.FindObjectOfType<Player>();
         Host.Frames(2);
         p.rastDown();
-        while (Object.FindObjectOfType<Checkpoint>() != null) Host.Frames(1);
+        while (Object.FindObjectOfType<Checkpoint>() != null && Host.frameCount < 500) Host.Frames(1);
         float savedX = PlayerPrefs.GetFloat("PlyerPosX");
         Assert.InRange(savedX, 3.5f, 5);
         Assert.Equal(1, PlayerPrefs.GetInt("lvl"));
         Assert.Equal(-4, PlayerPrefs.GetFloat("GirlPosX"));
 
-        while (!Object.FindObjectOfType<LevelManeger>().sc2.activeSelf) Host.Frames(1);
+        while (!Object.FindObjectOfType<LevelManeger>().sc2.activeSelf && Host.frameCount < 500) Host.Frames(1);
         Assert.False(p.enabled);
         Host.Seconds(2.28f);
         Assert.True(p != null);
