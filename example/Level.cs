@@ -41,7 +41,7 @@ public static class Level
     public static GameObject Prefab<T>(string name, string tag = "Untagged") where T : Component, new()
     {
         GameObject g = Go(name, tag: tag);
-        g.Body(0.2f, 0.2f, true, 0).AddComponent<T>();
+        g.Body(0.2f, 0.2f, true, gravity: 0).AddComponent<T>();
         return Host.MakePrefab(g);
     }
 

@@ -1,7 +1,8 @@
 // Stand-in for Unity's 2D physics: each step gravity acts on the bodies and they move by their
 // velocity, then solid colliders of bodies are pushed out of solid colliders that have no body
 // (no body-to-body response, friction, bounce or rotation). Colliders are axis-aligned boxes or
-// circles, and overlaps send the trigger and collision messages. LayerMask reads the layer names from ProjectSettings/TagManager.asset.
+// circles, and overlaps send the trigger and collision messages. LayerMask reads the layer names
+// from ProjectSettings/TagManager.asset.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,14 +30,20 @@ namespace UnityEngine
         /// <summary>Pushes the body out of a solid along the axis of least overlap, and stops it moving into it.</summary>
         internal void PushOut(Collider2D mine, Collider2D solid)
         {
-            Vector2 d = new Vector2(mine.Center.x - solid.Center.x, mine.Center.y - solid.Center.y), e = mine.Extent + solid.Extent;
-            float ox = e.x - Math.Abs(d.x), oy = e.y - Math.Abs(d.y), sx = d.x < 0 ? -1 : 1, sy = d.y < 0 ? -1 : 1;
+            float dx = mine.Center.x - solid.Center.x, dy = mine.Center.y - solid.Center.y, sx = dx < 0 ? -1 : 1, sy = dy < 0 ? -1 : 1;
+            Vector2 e = mine.Extent + solid.Extent;
             Vector3 p = transform.position;
-            if (ox < oy) p.x = solid.Center.x + sx * e.x - (mine.Center.x - p.x);
-            else p.y = solid.Center.y + sy * e.y - (mine.Center.y - p.y);
+            if (e.x - Math.Abs(dx) < e.y - Math.Abs(dy))
+            {
+                p.x = solid.Center.x + sx * e.x - (mine.Center.x - p.x);
+                if (velocity.x * sx < 0) velocity.x = 0;
+            }
+            else
+            {
+                p.y = solid.Center.y + sy * e.y - (mine.Center.y - p.y);
+                if (velocity.y * sy < 0) velocity.y = 0;
+            }
             transform.position = p;
-            if (ox < oy && velocity.x * sx < 0) velocity.x = 0;
-            if (ox >= oy && velocity.y * sy < 0) velocity.y = 0;
         }
     }
 
