@@ -77,12 +77,13 @@ namespace UnityEngine
             return Dist(point, q) <= radius;
         }
 
-        internal bool Overlaps(Collider2D o)
+        /// <summary>Whether the two overlap or lie within gap of each other.</summary>
+        internal bool Overlaps(Collider2D o, float gap = 0)
         {
-            if (o.Radius >= 0) return Overlaps(o.Center, o.Radius);
-            if (Radius >= 0) return o.Overlaps(Center, Radius);
+            if (o.Radius >= 0) return Overlaps(o.Center, o.Radius + gap);
+            if (Radius >= 0) return o.Overlaps(Center, Radius + gap);
             Vector2 a = Center, b = o.Center, ha = HalfSize, hb = o.HalfSize;
-            return Math.Abs(a.x - b.x) <= ha.x + hb.x && Math.Abs(a.y - b.y) <= ha.y + hb.y;
+            return Math.Abs(a.x - b.x) <= ha.x + hb.x + gap && Math.Abs(a.y - b.y) <= ha.y + hb.y + gap;
         }
 
         static float Dist(Vector2 a, Vector2 b) => Vector3.Distance(a, b);
@@ -194,7 +195,8 @@ namespace UnityEngine
                 for (int j = i + 1; j < all.Count; j++)
                 {
                     Collider2D a = all[i], b = all[j];
-                    if (a.gameObject == b.gameObject || !a.Overlaps(b)) continue;
+                    // As with Unity's default contact offset, solids touching within 0.01 are in contact.
+                    if (a.gameObject == b.gameObject || !a.Overlaps(b, a.isTrigger || b.isTrigger ? 0 : 0.01f)) continue;
                     Rigidbody2D ra = a.attachedRigidbody, rbb = b.attachedRigidbody;
                     if (ra == null && rbb == null || ra != null && ra == rbb) continue;
                     now[(a, b)] = a.isTrigger || b.isTrigger;
