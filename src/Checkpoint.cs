@@ -50,8 +50,7 @@ public class Checkpoint : MonoBehaviour
             }
             Destroy(gameObject);
         }
-        // The girl branch forces lvl to 1 and never writes zombies. It runs only when GirlCheck is
-        // set.
+        // The girl branch forces lvl to 1. It runs only when GirlCheck is set.
         if (GirlCheck && other.name == "Girl") {
             lvlManeger.currentCheckpoint = gameObject;
             lvlS = 1;
@@ -68,6 +67,9 @@ public class Checkpoint : MonoBehaviour
             }
             if (Gunfuck) {
                 PlayerPrefs.SetInt("gunF", 1);
+            }
+            if (zombies) {
+                PlayerPrefs.SetInt("zombies", 1);
             }
             Destroy(gameObject);
         }

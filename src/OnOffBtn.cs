@@ -23,6 +23,7 @@ public class OnOffBtn : MonoBehaviour
     {
         if(other.tag == "Player")
         {
+            StopCoroutine("fade");
             btn.SetActive(true);
         }
     }

@@ -17,7 +17,7 @@ public class deadShamshir : MonoBehaviour
         
     }
     private void OnTriggerEnter2D(Collider2D other) {
-        if (other.tag == "LazerTir" && this.gameObject == null) {
+        if (other.tag == "LazerTir") {
             GameObject shmshr = Instantiate(shamshir, shamshrPOS.transform.position, shamshrPOS.transform.rotation);
             // Copies the marker's scale, so the spawned sword takes its size and any flip.
             shmshr.transform.localScale = shamshrPOS.transform.localScale;

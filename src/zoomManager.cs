@@ -21,8 +21,8 @@ public class zoomManager : MonoBehaviour
             // per frame.
             Cam.GetComponent<Camera>().fieldOfView = Mathf.Lerp(Cam.GetComponent<Camera>().fieldOfView, zoomToGo, Time.deltaTime * smooth);
        }
-       // Stops only when fieldOfView equals zoomToGo exactly.
-       if (Cam.GetComponent<Camera>().fieldOfView == zoomToGo) {
+       // Stops once fieldOfView is within 0.01 of zoomToGo, as the lerp only nears it.
+       if (Mathf.Abs(Cam.GetComponent<Camera>().fieldOfView - zoomToGo) < 0.01f) {
            bydBzome = false;
        }
     }

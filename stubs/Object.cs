@@ -203,8 +203,13 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName)
         {
             MethodInfo m = Host.Method(GetType(), methodName);
-            return StartCoroutine((IEnumerator)m.Invoke(this, null));
+            Coroutine c = StartCoroutine((IEnumerator)m.Invoke(this, null));
+            if (c != null) c.name = methodName;
+            return c;
         }
+
+        /// <summary>Stops every coroutine of this behaviour that was started by that name.</summary>
+        public void StopCoroutine(string methodName) => coroutines.RemoveAll(c => c.name == methodName);
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {

@@ -65,7 +65,7 @@ public class CheckpointRuleTests
         Host.Frames(1);
         Assert.True(flagged == null);
         Assert.Equal(1, PlayerPrefs.GetInt("lvl"));
-        Assert.Equal((1, 1, 0), (PlayerPrefs.GetInt("YakhOff"), PlayerPrefs.GetInt("gunF"), PlayerPrefs.GetInt("zombies")));
+        Assert.Equal((1, 1, 1), (PlayerPrefs.GetInt("YakhOff"), PlayerPrefs.GetInt("gunF"), PlayerPrefs.GetInt("zombies")));
         Assert.Equal(0, PlayerPrefs.GetInt("lolo"));
 
         GameObject walker = Parts.Mover("Player", 20, 0, "player");
@@ -73,7 +73,7 @@ public class CheckpointRuleTests
         Assert.True(plain == null);
         Assert.Equal(3, PlayerPrefs.GetInt("lvl"));
         Assert.Equal(50, PlayerPrefs.GetFloat("PlyerPosX"));
-        Assert.Equal(0, PlayerPrefs.GetInt("zombies"));
+        Assert.Equal(0, PlayerPrefs.GetInt("lolo"));
     }
 
     [Fact]

@@ -81,6 +81,10 @@ public class EndingTests
         Assert.True(near.btn.activeSelf);
         hero.MoveTo(70);
         Assert.True(near.btn.GetComponent<Animator>().GetBool("fade") && near.btn.activeSelf && win.win.activeSelf);
+        hero.MoveTo(60);
+        Host.Seconds(0.5f);
+        Assert.True(near.btn.activeSelf);
+        hero.MoveTo(70);
         Host.Seconds(0.5f);
         Assert.False(near.btn.activeSelf);
         hero.MoveTo(80);

@@ -171,6 +171,12 @@ public class TrapTests
         foreach (GameObject b in after.bosses) Object.Destroy(b);
         Host.Frames(2);
         Assert.True(after.Triger1.activeSelf && after.Trigger2.activeSelf);
+        deadShamshir dead = Go("dead", 30, 0).Trigger().Add<deadShamshir>();
+        dead.shamshir = Host.MakePrefab(Go("blade"));
+        dead.shamshrPOS = Go("bladePos");
+        Parts.Mover("LazerTir", 30);
+        Host.Frames(1);
+        Assert.Equal(1, Parts.Clones("blade"));
     }
 
     [Fact]
