@@ -32,7 +32,7 @@ public class Basket : MonoBehaviour
     void Update()
     {
        // Shows how many GrBox colliders are inside right now.
-       txtNum.text = string.Empty + topayeToosh;
+       txtNum.text = "" + topayeToosh;
        // Needs an exact match: with tedadTopa 3, a fourth box inside stops it firing. bokon keeps
        // it to one run.
        if (topayeToosh == tedadTopa && bokon) {

@@ -26,7 +26,7 @@ public class NeyzeOoShlik : MonoBehaviour
                 Debug.Log("sahih");
                 AnimNum += 1;
                 // Trigger names are the hit count as text, "1" through "4".
-                animString = string.Empty + AnimNum;
+                animString = "" + AnimNum;
                 NeyzeAnim.SetTrigger(animString);
                 if(AnimNum == 4)
                 {

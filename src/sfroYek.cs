@@ -30,7 +30,7 @@ public class sfroYek : MonoBehaviour
         num6 = Random.Range(0, 2);
         // Each digit appears several times, so the row has only seven independent digits and
         // repeats patterns.
-        txt.text = string.Empty
+        txt.text = ""
             + num + num2 + " " + num1 + " " +
             num3 + num4 + num6 + "  " + num2 + "   "
             + num5 + num5 + num1 + 
